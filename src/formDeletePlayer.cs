@@ -21,9 +21,9 @@ public class formDeletePlayer : MonoBehaviour
     {
         var _PlayerIndex = MainMenu_Players.instance.listPlayers.SelectedIndex;
 
-        // Deleting the active profile moves the active index down one; deleting index 0 leaves it
-        // at -1.
-        if (Main.main.SaveData.ActivePlayerIndex == _PlayerIndex)
+        // Deleting the active profile or one before it moves the active index down one; deleting
+        // index 0 while it is active leaves it at -1.
+        if (_PlayerIndex <= Main.main.SaveData.ActivePlayerIndex)
             Main.main.SaveData.ActivePlayerIndex--;
 
         // The index was read before removal, so it still names the selected entry.

@@ -11,7 +11,7 @@ public class interfaceCreatePlayer : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        btOk.OnReleaseUIItem += btOk_OnReleaseUIItem;
     } // Start()
 
     /// <summary>

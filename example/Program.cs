@@ -1,0 +1,14 @@
+// Starts the game, then carries out the typed lines that README lists.
+using System;
+
+Example.Build();
+string line;
+while ((line = Console.ReadLine()) != null)
+    try
+    {
+        Example.Do(line);
+    }
+    catch (Exception e)
+    {
+        Console.WriteLine("error: " + e.GetBaseException().Message);
+    }

@@ -1,0 +1,5 @@
+public class BoardStats
+{
+    public int TotalStars;
+    public int Score;
+} // BoardStats

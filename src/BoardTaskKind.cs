@@ -1,0 +1,5 @@
+public enum BoardTaskKind
+{
+    ClearTable,
+    Score
+} // BoardTaskKind
