@@ -159,9 +159,9 @@ public static class Example
     static void Board(string[] words)
     {
         var board = CardBoard.instance;
-        Cards(board.Mesa, "Table", int.Parse(words[1]), true);
-        Cards(board.Deck, "Deck", int.Parse(words[2]), false);
-        Cards(board.DeckVirado, "Turned", int.Parse(words[3]), true);
+        Cards(board.Mesa, "TableCard", int.Parse(words[1]), true);
+        Cards(board.Deck, "DeckCard", int.Parse(words[2]), false);
+        Cards(board.DeckVirado, "TurnedCard", int.Parse(words[3]), true);
         board.Stats.Score = int.Parse(words[4]);
         board.Stats.TotalStars = int.Parse(words[5]);
         BoardTasks.instance.BoardTasksList = words.Skip(6).Select(w => w.Split(':')).Select(w => new BoardTask

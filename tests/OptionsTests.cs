@@ -38,9 +38,9 @@ public class OptionsTests : GameTest
     [Fact]
     public void CardDesignRedrawsTheCardsAndMovesTheHighlight()
     {
-        Do("board 1 1 0 0 0 ClearTable", "click options CardBack", "click options Deck2", "click options Front2", "wait 1");
-        Assert.Equal(("back2", "front2_AS"), (Sprite("Deck0"), Sprite("Table0")));
-        Assert.True(Example.Find("Deck2").transform.FindChild("Glow").gameObject.activeSelf && !Example.Find("Deck1").transform.FindChild("Arrow").gameObject.activeSelf);
+        Do("board 1 1 0 0 0 ClearTable", "click options CardBack", "click options Deck3", "click options Front2", "wait 1");
+        Assert.Equal(("back3", "front2_AS"), (Sprite("DeckCard0"), Sprite("TableCard0")));
+        Assert.True(Example.Find("Deck3").transform.FindChild("Glow").gameObject.activeSelf && !Example.Find("Deck1").transform.FindChild("Arrow").gameObject.activeSelf);
         Do("click options CardBackClose", "wait 1");
         Assert.False(Active("CardBacks"));
     }
