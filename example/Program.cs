@@ -1,4 +1,3 @@
-// Starts the game, then carries out the typed lines that README lists.
 using System;
 
 Example.Build();

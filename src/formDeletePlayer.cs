@@ -30,6 +30,7 @@ public class formDeletePlayer : MonoBehaviour
         Main.main.SaveData.playerList.RemoveAt(_PlayerIndex);
 
         MainMenu_Players.instance.UpdatePlayerList();
+        Main.main.Save();
 
         Utils.CloseDialog(gameObject, 0);
     } // DeletePlayerOk() 

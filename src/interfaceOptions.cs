@@ -212,7 +212,7 @@ public class interfaceOptions : MonoBehaviour
 
     public void CardBack()
     {
-
+        CardBacksGameObject.transform.DOKill();
         // Scale is zeroed before activation so the panel grows from nothing and never shows at
         // full size first.
         CardBacksGameObject.transform.localScale = Vector3.zero;

@@ -12,17 +12,20 @@ namespace DG.Tweening
         readonly Transform target;
         readonly Vector3 from, to;
         readonly float duration, start = Time.time;
+        readonly int kills;
         float delay;
         Action complete;
 
         internal Tweener(Transform target, Vector3 to, float duration)
         {
-            (this.target, from, this.to, this.duration) = (target, target.localScale, to, duration);
+            (this.target, from, this.to, this.duration, kills) = (target, target.localScale, to, duration, target.kills);
             Engine.At(0, Step);
         }
 
         void Step()
         {
+            if (kills != target.kills)
+                return;
             float passed = Time.time - start - delay;
             if (passed >= 0)
                 target.localScale = Vector3.Lerp(from, to, duration > 0 ? Math.Min(1, passed / duration) : 1);
@@ -40,5 +43,6 @@ namespace DG.Tweening
     public static class TransformTweens
     {
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) => new Tweener(target, endValue, duration);
+        public static void DOKill(this Transform target) => target.kills++;
     }
 }

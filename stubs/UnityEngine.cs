@@ -141,6 +141,7 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         internal readonly List<Transform> children = new();
         Transform parentTransform;
+        internal int kills;
 
         public Transform parent
         {

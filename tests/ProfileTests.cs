@@ -31,7 +31,9 @@ public class ProfileTests : GameTest
         CreatePlayer("B");
         CreatePlayer("C");
         Do("open formPlayers", "choose listPlayers 0", "open deletePlayer", "click deletePlayer DeletePlayerOk", "wait 1");
-        Assert.Equal(("C", "B"), (Main.main.player.SaveData.Name, Text("Player0")));
         Assert.False(Active("Player2") || Active("deletePlayer"));
+        Example.Build();
+        Do("open formPlayers");
+        Assert.Equal(("C", "B"), (Main.main.player.SaveData.Name, Text("Player0")));
     }
 }
