@@ -97,13 +97,12 @@ public class formLevelCompleted : MonoBehaviour
 
        
         TotalGoldLevelCompleted = 0;
-        int Star = CardBoard.instance.Stats.TotalStars;
 
         float Delay = 0;
 
         // Stars appear 0.5 s apart. With 3 stars they start at 0, 0.5 and 1 s. Counts outside 0–3
         // show no star.
-        switch (Star)
+        switch (CardBoard.instance.Stats.TotalStars)
         {
             case 0:
                 break;
